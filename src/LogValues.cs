@@ -1,0 +1,28 @@
+/// <summary>
+/// There is no MAX member. Equipment order here is weapon, shield, armor, helm, unlike
+/// EquipmentType's weapon, armor, shield, helmet, so map by name.
+/// </summary>
+public enum LogValues : int {
+    MAX_WAVE = 0,
+    CHARACTER_UPGRADE_ATTACK = 1,
+    CHARACTER_UPGRADE_HP = 2,
+    CHARACTER_UPGRADE_DEFENCE = 3,
+    CHARACTER_UPGRADE_BREATH = 4,
+    CHARACTER_UPGRADE_CRITICAL = 5,
+    CHARACTER_UPGRADE_HEAL = 6,
+    SKILL_UPGRADE_DAMAGE = 7,
+    SKILL_UPGRADE_SMASH = 8,
+    SKILL_UPGRADE_ATTACKSPEED = 9,
+    SKILL_UPGRADE_DEFENCE = 10,
+    SKILL_UPGRADE_CRITICAL_DAMAGE = 11,
+    SKILL_UPGRADE_CRITICAL_RATE = 12,
+    SKILL_UPGRADE_AOE = 13,
+    SKILL_UPGRADE_FREEZE = 14,
+    SKILL_UPGRADE_BREATH = 15,
+    SKILL_UPGRADE_GOLD = 16,
+    GEM = 17,
+    EQUIPMENT_WEAPON_LEVEL = 18,
+    EQUIPMENT_SHIELD_LEVEL = 19,
+    EQUIPMENT_ARMOR_LEVEL = 20,
+    EQUIPMENT_HELM_LEVEL = 21,
+}
