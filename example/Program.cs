@@ -109,6 +109,7 @@ public static class Program
     {
         value = null;
         if (text == "$") { value = last; return last == null || type.IsInstanceOfType(last); }
+        if (type == typeof(byte[])) { value = File.ReadAllBytes(text); return true; }
         if (type.IsEnum)
         {
             int dot = text.IndexOf('.');
@@ -138,6 +139,7 @@ public static class Program
     static string Describe(object value)
     {
         if (value == null) return "null";
+        if (value is byte[]) return "byte[" + ((byte[])value).Length + "]";
         if (value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value.ToString();
         if (value is IDictionary)
             return "{" + string.Join(", ", ((IDictionary)value).Keys.Cast<object>().Select(k => k + ": " + Describe(((IDictionary)value)[k]))) + "}";
