@@ -17,15 +17,3 @@ public class AchievementObject : MonoBehaviour { }
 public class StageObject : MonoBehaviour { }
 public enum HDCountryCode { }
 public enum SceneType { None }
-
-namespace Purchaser
-{
-    public enum IAPProduct { }
-    public delegate void PurchaseResultDelegator(IAPProduct product, bool success);
-}
-
-namespace HDModel
-{
-    public enum CloudSaveResult { SaveFailed, SaveSuccess }
-    public enum CloudResultCode { LessPlayTime, LoadSuccess, LoadFailed, SaveFailed, SaveSuccess }
-}

@@ -86,10 +86,3 @@ namespace DefineStruct {
         public GameObject MonsterObject;
     }
 }
-
-namespace DefineEnum {
-    public enum FairyPurchaseState {
-        None,
-        Purchased,
-    }
-}

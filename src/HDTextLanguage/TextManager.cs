@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace HDTextLanguage
@@ -26,7 +27,7 @@ namespace HDTextLanguage
 
         private void LoadText()
         {
-            foreach (string[] row in GameData.TableLoader.ReadRows("Text_" + Language))
+            foreach (string[] row in GameData.TableLoader.ReadRows("Text_" + Language).Skip(1))
             {
                 m_vTextData[row[0]] = row[1].Replace("\\n", "\n");
             }
