@@ -174,17 +174,15 @@ public partial class DataManager : MonoBehaviour
         }
     }
 
+    bool isLiveMonsterInScreen(MonsterObject monster)
+    {
+        return monster.Stat.HP > 0 && Util.instance.isObjectInScreen(monster.MonsterRect);
+    }
+
     // 화면 안에 살아있는 몬스터가 있는지.
     public bool isPossibleMonsterAttackInScreen()
     {
-        for (int i = 0; i < MonsterManager.Count; i++)
-        {
-            if (MonsterManager[i].Stat.HP > 0 && Util.instance.isObjectInScreen(MonsterManager[i].MonsterRect))
-            {
-                return true;
-            }
-        }
-        return false;
+        return MonsterManager.Exists(isLiveMonsterInScreen);
     }
 
     public bool isPossibleAllMonsterAttackInScreenFromShieldAttack()
@@ -197,7 +195,7 @@ public partial class DataManager : MonoBehaviour
     {
         foreach (MonsterObject monster in MonsterManager.ToArray())
         {
-            if (monster.Stat.HP > 0 && Util.instance.isObjectInScreen(monster.MonsterRect))
+            if (isLiveMonsterInScreen(monster))
             {
                 DamageMonster(monster, HeroManager[0].Stat.Att);
             }

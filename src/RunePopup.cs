@@ -10,11 +10,6 @@ public class RunePopup : HDPopup.PopupBase
     {
         m_MeObject = gameObject;
         SetAppearAnimationType(DefineEnum.PopupAnimationType.Scale2);
-
-        for (int i = 0; i < RuneCells.Length; i++)
-        {
-            ListManager.GetInstance().AddCell(DefineEnum.ListViewType.Rune, RuneCells[i]);
-        }
     }
 
     // 셀들이 깨어난 뒤.
