@@ -58,7 +58,7 @@ namespace HDNetwork
             {
                 client.Encoding = Encoding.UTF8;
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                return client.UploadString(url, json);
+                return client.UploadString(new System.Uri(url), json);
             }
         }
     }
