@@ -7,6 +7,7 @@ public class EffectManager : MonoBehaviour
 {
     private static EffectManager _instance;
     private readonly Dictionary<DefineEnum.EffectType, GameObject> m_vEffectList = new Dictionary<DefineEnum.EffectType, GameObject>();
+    private readonly Dictionary<GameObject, float> m_vEffectEndTime = new Dictionary<GameObject, float>();
 
     public float EffectTime = 1.0f;
 
@@ -55,13 +56,13 @@ public class EffectManager : MonoBehaviour
         StartCoroutine(ShowEffectCo(effect));
     }
 
+    // 다시 재생되면 그때부터 EffectTime 동안 보인다.
     IEnumerator ShowEffectCo(GameObject effect)
     {
         effect.SetActive(true);
-        float time = 0.0f;
-        while (time < EffectTime)
+        m_vEffectEndTime[effect] = Time.time + EffectTime;
+        while (Time.time < m_vEffectEndTime[effect])
         {
-            time += Time.deltaTime;
             yield return null;
         }
         effect.SetActive(false);
