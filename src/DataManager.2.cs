@@ -310,7 +310,7 @@ public partial class DataManager : MonoBehaviour {
 
         while (times < 3)
         {
-            times += Time.fixedDeltaTime;
+            times += Time.deltaTime;
             yield return null;
         }
 
@@ -371,7 +371,10 @@ public partial class DataManager : MonoBehaviour {
         CryptoStream cryptoStream = new CryptoStream(memoryStream, Decryptor, CryptoStreamMode.Read);
 
         byte[] PlainText = new byte[Input.Length];
-        int decryptedCount = cryptoStream.Read(PlainText, 0, PlainText.Length);
+        int decryptedCount = 0, read;
+        while ((read = cryptoStream.Read(PlainText, decryptedCount, PlainText.Length - decryptedCount)) > 0)
+            decryptedCount += read;
+        Array.Resize(ref PlainText, decryptedCount);
 
         memoryStream.Close();
         cryptoStream.Close();

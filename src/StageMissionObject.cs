@@ -75,7 +75,7 @@ public class StageMissionObject : MonoBehaviour
     {
         DefineStruct.StageInfo stRewardInfo = DataManager.instance.GetWorldMapStageInfo(mIndex);
 
-        if(stRewardInfo.StageRewardCondition[mCellIndex] <= stRewardInfo.nStageClearCount)
+        if(stRewardInfo.StageRewardCondition[mCellIndex] <= stRewardInfo.nStageClearCount && !stRewardInfo.StageRewardFlag[mCellIndex])
         {
             stRewardInfo.StageRewardFlag[mCellIndex] = true;
             GetReward(stRewardInfo.StageRewardType[mCellIndex], stRewardInfo.StageRewardValue[mCellIndex]);

@@ -144,6 +144,16 @@ public class RuneStageTests : GameTest
         Assert.True(HDSound.SoundManager.instance.GetSource(HDSound.eSound.ButtonClick).isPlaying);
     }
 
+    [Fact]
+    public void AClaimedRewardIsNotGrantedAgain()
+    {
+        StageMissionObject mission = Mission(0, 0);
+        mission.ClickRewardButton();
+        mission.ClickRewardButton();
+
+        Assert.Equal(150, DM.m_vRuneInfoList[RuneType.Speed].nRuneValue);
+    }
+
     [Theory]
     [InlineData(StageRewardType.Gold)]
     [InlineData(StageRewardType.MagicStone)]
