@@ -134,7 +134,7 @@ namespace DefineStruct {
     /// A pair of int bounds used for the world boss reward amounts. The struct does not enforce Min
     /// &lt;= Max.
     /// </summary>
-    public struct M2 {
+    public struct RewardRange {
         public int Min;
         public int Max;
     }
@@ -285,21 +285,21 @@ namespace DefineStruct {
         public int nNeedTicketValue;
 
         /// <summary>
-        /// Each M2 below holds the Min and Max for one reward kind.
+        /// Each RewardRange below holds the Min and Max for one reward kind.
         /// </summary>
-        public M2 WeaponMaterial;
-        public M2 ArmorMaterial;
-        public M2 ShieldMaterial;
-        public M2 HelmetMaterial;
+        public RewardRange WeaponMaterial;
+        public RewardRange ArmorMaterial;
+        public RewardRange ShieldMaterial;
+        public RewardRange HelmetMaterial;
 
-        public M2 SRune;
-        public M2 CRune;
-        public M2 ERune;
-        public M2 ARune;
-        public M2 HRune;
+        public RewardRange SRune;
+        public RewardRange CRune;
+        public RewardRange ERune;
+        public RewardRange ARune;
+        public RewardRange HRune;
 
-        public M2 Gold;
-        public M2 MagicStone;
+        public RewardRange Gold;
+        public RewardRange MagicStone;
 
         public BossRewardType RewardType;
     }
