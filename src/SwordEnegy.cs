@@ -4,12 +4,12 @@ public class SwordEnegy : MonoBehaviour
 {
     private Transform m_transform;
 
-    private Vector3 WhatPosition;
+    private Vector3 EndPosition;
 
     void Awake()
     {
         m_transform = transform;
-        WhatPosition = Util.instance.UserToUnityPosition(new Vector3(720, 0, 0));
+        EndPosition = Util.instance.UserToUnityPosition(new Vector3(720, 0, 0));
     }
 
     void Update()
@@ -20,7 +20,7 @@ public class SwordEnegy : MonoBehaviour
                                m_transform.localPosition.y,
                                m_transform.localPosition.z);
 
-        if (m_transform.localPosition.x > WhatPosition.x)
+        if (m_transform.localPosition.x > EndPosition.x)
         {
             transform.localPosition = new Vector3(DataManager.instance.HeroManager[0].transform.localPosition.x, DataManager.instance.HeroManager[0].transform.localPosition.y + 0.02f, 0);
             gameObject.SetActive(false);
@@ -32,12 +32,12 @@ public class SwordEnegy : MonoBehaviour
     {
         if (other.CompareTag("Monster") == true)
         {
-            MonsterObject m_monsterObject 
+            MonsterObject monsterObject 
                 = other.gameObject.GetComponent<MonsterObject>();
 
-            if( m_monsterObject .Stat.CharacterState != DefineEnum.CharacterState.DYING && m_monsterObject. Stat.CharacterState != DefineEnum.CharacterState.DIE)
+            if( monsterObject.Stat.CharacterState != DefineEnum.CharacterState.DYING && monsterObject.Stat.CharacterState != DefineEnum.CharacterState.DIE)
             {
-                DataManager.instance.AttackMonster(m_monsterObject);
+                DataManager.instance.AttackMonster(monsterObject);
             }
         }
     }
