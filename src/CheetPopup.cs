@@ -48,7 +48,7 @@ public class CheetPopup : HDPopup.PopupBase
 
     public void GaugeOnOff()
     {
-        DataManager.instance.GaugeOnOffFlag = DataManager.instance.GaugeOnOffFlag ? false : true;
+        DataManager.instance.GaugeOnOffFlag = !DataManager.instance.GaugeOnOffFlag;
         for (int i = 0; i < DataManager.instance.MonsterManager.Count; i++)
         {
             DataManager.instance.MonsterManager[i].GaugeOnOff (DataManager.instance.GaugeOnOffFlag);

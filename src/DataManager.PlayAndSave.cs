@@ -639,9 +639,7 @@ public partial class DataManager : MonoBehaviour {
 
     public int GetTotalBuyPrice()
     {
-        int TotalPrice = 0;
-
-        return TotalPrice;
+        return 0;
     }
 
     public void CloudSaveDataCallback(HDModel.CloudResultCode result)
@@ -692,7 +690,7 @@ public partial class DataManager : MonoBehaviour {
     void WriteSaveData(LitJson.JsonWriter writer, string PropertyName, string Data)
     {
         writer.WritePropertyName(PropertyName);
-        writer.Write(Data.ToString());
+        writer.Write(Data);
     }
 
     public void SaveDataFile()
@@ -976,8 +974,7 @@ public partial class DataManager : MonoBehaviour {
 
                 writer.Write(mReviewFlag);
 
-                byte[] bytes = new byte[stream.Length];
-                bytes = stream.ToArray();
+                byte[] bytes = stream.ToArray();
 
                 EncryptFile(bytes);
 

@@ -75,9 +75,7 @@ public class RuneCellObject : MonoBehaviour {
             break;
         }
 
-        bool upgradebool = DataManager.instance.isCompleteRuneLevelUp(eType);
-        
-        if (!upgradebool) { 
+        if (!DataManager.instance.isCompleteRuneLevelUp(eType)) { 
             RuneTextLabel.text = string.Format(formatPer, defaultValue + DataManager.instance.GetRuneAbillityValue(type, 0)) + " -> " + string.Format(formatPer, defaultValue + DataManager.instance.GetRuneAbillityValue(type, 1));
             RuneBuyLabel.text = DataManager.instance.GetRuneData(eType, DataManager.instance.m_vRuneInfoList[eType].nRuneLevel).nCost + TextManager.instance.GetText("RunePopupTitleText");
             UpgradeButton.normalSprite = "backUI_5";
@@ -136,9 +134,7 @@ public class RuneCellObject : MonoBehaviour {
         {
             DataManager.instance.RuneLevelup(eType);
 
-            bool upgradebool = DataManager.instance.isCompleteRuneLevelUp(eType);
-                        
-            if (!upgradebool)//UPGRADE OK
+            if (!DataManager.instance.isCompleteRuneLevelUp(eType))//UPGRADE OK
             {
                 RuneTextLabel.text = string.Format(formatPer, GetDefaultValue() + DataManager.instance.GetRuneAbillityValue(eType, 0)) + " -> " + string.Format(formatPer, GetDefaultValue() + DataManager.instance.GetRuneAbillityValue(eType, 1));
                 RuneBuyLabel.text = DataManager.instance.GetRuneData(eType, DataManager.instance.m_vRuneInfoList[eType].nRuneLevel).nCost + TextManager.instance.GetText("RunePopupTitleText");
