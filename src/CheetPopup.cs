@@ -57,7 +57,7 @@ public class CheetPopup : HDPopup.PopupBase
 
     public void EquipmentMaterial()
     {
-        for(int i=0; i < 4; i ++)
+        for(int i=0; i < (int)DefineEnum.EquipmentType.MAX; i ++)
             DataManager.instance.AddDropItem(i, int.Parse(EquipmentMaterialLabel.text));
     }
 

@@ -405,7 +405,7 @@ public partial class DataManager : MonoBehaviour {
 
     public string GetFairyTipText()
     {
-        if(m_nFairyTipOrderIndex == 4 || m_nFairyTipOrderIndex == 5)
+        if(m_nFairyTipOrderIndex == (int)DefineEnum.FairyTipType.Die1 || m_nFairyTipOrderIndex == (int)DefineEnum.FairyTipType.Die2)
         {
             if(FairyTipTime[m_nFairyTipOrderIndex] < CH.FairyTipChildTime)
             {
@@ -431,7 +431,7 @@ public partial class DataManager : MonoBehaviour {
                 {
                     m_nFairyTipOrderIndex++;
                 }
-                int nTextIndex = UnityEngine.Random.Range(15, 30);
+                int nTextIndex = UnityEngine.Random.Range((int)DefineEnum.FairyTipType.Max, 30);
                 return HDTextLanguage.TextManager.instance.GetText(vFairyTipInfo[nTextIndex].strTextCode);
             }
         }
@@ -460,7 +460,7 @@ public partial class DataManager : MonoBehaviour {
                 {
                     m_nFairyTipOrderIndex++;
                 }
-                int nTextIndex = UnityEngine.Random.Range(15, 30);
+                int nTextIndex = UnityEngine.Random.Range((int)DefineEnum.FairyTipType.Max, 30);
                 return HDTextLanguage.TextManager.instance.GetText(vFairyTipInfo[nTextIndex].strTextCode);
             }
         }

@@ -266,9 +266,9 @@ public partial class DataManager : MonoBehaviour
     public GameTouchType m_eGameTouchType = GameTouchType.Push;
     public int m_nTutorialProgress;
     public float PackagePopupActiveTimeCycle;
-    public HDModel.SecValueFloat[] fFairyAttacker = new HDModel.SecValueFloat[4];
-    public HDModel.SecValueFloat[] fFairyHeal = new HDModel.SecValueFloat[4];
-    public float[] FairyTipTime = new float[15];
+    public HDModel.SecValueFloat[] fFairyAttacker = new HDModel.SecValueFloat[(int)FairyAbilityType.Max];
+    public HDModel.SecValueFloat[] fFairyHeal = new HDModel.SecValueFloat[(int)FairyAbilityType.Max];
+    public float[] FairyTipTime = new float[(int)FairyTipType.Max];
 
     public UILabel[] CountUILabel = new UILabel[3];
     public GameObject[] NewButtonObject = new GameObject[3];

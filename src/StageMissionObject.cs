@@ -114,16 +114,16 @@ public class StageMissionObject : MonoBehaviour
                 DataManager.instance.AddMagicStone(Value, false);
                 break;
             case DefineEnum.StageRewardType.EquipWeaponMaterial:
-                DataManager.instance.AddDropItem(0, Value);
+                DataManager.instance.AddDropItem((int)DefineEnum.EquipmentType.Weapon, Value);
                 break;
             case DefineEnum.StageRewardType.EquipArmorMaterial:
-                DataManager.instance.AddDropItem(1, Value);
+                DataManager.instance.AddDropItem((int)DefineEnum.EquipmentType.Armor, Value);
                 break;
             case DefineEnum.StageRewardType.EquipShieldMaterial:
-                DataManager.instance.AddDropItem(2, Value);
+                DataManager.instance.AddDropItem((int)DefineEnum.EquipmentType.Shield, Value);
                 break;
             case DefineEnum.StageRewardType.EquipHelmetMaterial:
-                DataManager.instance.AddDropItem(3, Value);
+                DataManager.instance.AddDropItem((int)DefineEnum.EquipmentType.Helmet, Value);
                 break;
             case DefineEnum.StageRewardType.BuffAutoSwordAttack:
                 DataManager.instance.UseBuffItem(DefineEnum.StoreBuffType.AutoSword, Value, false);
